@@ -1,0 +1,5 @@
+using UnityEngine;
+[System.Serializable]
+public  class SoundController:MonoBehaviour{
+public  AudioSource ButtonAudioSource;
+}

@@ -1,0 +1,16 @@
+// Unity engine stand-in: Vector3.
+namespace UnityEngine{
+public  struct Vector3{
+public  float x;
+public  float y;
+public  float z;
+
+public Vector3(float x,float y,float z){
+		this.x=x;
+		this.y=y;
+		this.z=z;
+	}
+
+public  float magnitude{get{return (float)System.Math.Sqrt(x*x+y*y+z*z);}}
+}
+}
