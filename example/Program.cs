@@ -1,6 +1,5 @@
-// The start: a short example host that plays the Unity engine's part. It builds the MainMenu and
-// GamePlay scenes from the game's classes, calls Awake and Start, turns the typed commands of
-// shared/JOBS.md into clicks, typing, trigger contacts and physics steps, and prints the screen.
+// The start: an example host playing the Unity engine's part; it builds the scenes from the game's
+// classes and turns typed commands (shared/JOBS.md) into clicks, typing, contacts and physics steps.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,7 +10,6 @@ public  class Program{
 public  static MainMenuUI menu;
 public  static GamePlayController game;
 public  static HullMachineController hull;
-public  static Cultivate cultivate;
 // The object that holds each handler's button; other handlers' buttons are always on the screen.
 public  static Dictionary<string,GameObject> buttons=new Dictionary<string,GameObject>();
 public  static List<GameObject> touching=new List<GameObject>();
@@ -106,8 +104,7 @@ public static  void BuildGamePlay(){
 		hull.gController=game;
 		O("Hitch","TAttacher");
 		O("Stone","rawMaterial");
-		cultivate=O("Cultivator","Cultivator").AddComponent<Cultivate>();
-		cultivate.HullController=hull;
+		O("Cultivator","Cultivator").AddComponent<Cultivate>().HullController=hull;
 		buttons["HullAttachBtnClick"]=hull.hullAttachBtn;
 		buttons["HullUpDownClick"]=hull.hullUpDownBtn;
 		Begin();
@@ -122,7 +119,7 @@ static bool Shown(string what,GameObject holder){
 
 // A field touches the cultivator; the hitch and stones touch the plough.
 static void Contact(GameObject other,string method){
-		GameObject at=other.CompareTag("Field")?cultivate.gameObject:hull.gameObject;
+		GameObject at=other.CompareTag("Field")?GameObject.FindGameObjectWithTag("Cultivator"):hull.gameObject;
 		foreach(MonoBehaviour script in at.components.OfType<MonoBehaviour>())
 			Call(script,method,other.GetComponent<Collider>());
 	}
@@ -141,47 +138,49 @@ static void Steps(string seconds){
 		}
 	}
 
-public static  void Do(string line){
-		string[] w=line.Split(' ');
-		switch(w[0]){
-		case "click":
-			MonoBehaviour script=Scripts().First(s=>s.GetType().GetMethod(w[1])!=null);
-			if(Shown(w[1],buttons.GetValueOrDefault(w[1])??script.gameObject))
-				Call(script,w[1]);
-			break;
-		case "type":
-			Text text=(Text)typeof(MainMenuUI).GetField(w[1]).GetValue(menu);
-			if(Shown(w[1],text.gameObject))
-				text.text=string.Join(" ",w.Skip(2));
-			break;
-		case "toggle":
-			if(Shown("the sound toggle",menu.soundToggle.gameObject)){
-				menu.soundToggle.isOn=w[1]=="on";
-				menu.SoundToggleClick();
+public static  void Do(params string[] lines){
+		foreach(string line in lines){
+			string[] w=line.Split(' ');
+			switch(w[0]){
+			case "click":
+				MonoBehaviour script=Scripts().First(s=>s.GetType().GetMethod(w[1])!=null);
+				if(Shown(w[1],buttons.GetValueOrDefault(w[1])??script.gameObject))
+					Call(script,w[1]);
+				break;
+			case "type":
+				Text text=(Text)typeof(MainMenuUI).GetField(w[1]).GetValue(menu);
+				if(Shown(w[1],text.gameObject))
+					text.text=string.Join(" ",w.Skip(2));
+				break;
+			case "toggle":
+				if(Shown("the sound toggle",menu.soundToggle.gameObject)){
+					menu.soundToggle.isOn=w[1]=="on";
+					menu.SoundToggleClick();
+				}
+				break;
+			case "touch":
+				GameObject other=GameObject.FindGameObjectWithTag(w[1])??throw new Exception("nothing is tagged "+w[1]);
+				touching.Add(other);
+				Contact(other,"OnTriggerStay");
+				break;
+			case "leave":
+				other=touching.Find(g=>g.CompareTag(w[1]));
+				touching.Remove(other);
+				Contact(other,"OnTriggerExit");
+				break;
+			case "drive":
+				Rigidbody tractor=hull.Tractor.GetComponent<Rigidbody>();
+				tractor.velocity=new Vector3(0,0,Number(w[1]));
+				Steps(w[2]);
+				tractor.velocity=new Vector3(0,0,0);
+				break;
+			case "wait":
+				Steps(w[1]);
+				break;
 			}
-			break;
-		case "touch":
-			GameObject other=GameObject.FindGameObjectWithTag(w[1])??throw new Exception("nothing is tagged "+w[1]);
-			touching.Add(other);
-			Contact(other,"OnTriggerStay");
-			break;
-		case "leave":
-			other=touching.Find(g=>g.CompareTag(w[1]));
-			touching.Remove(other);
-			Contact(other,"OnTriggerExit");
-			break;
-		case "drive":
-			Rigidbody tractor=hull.Tractor.GetComponent<Rigidbody>();
-			tractor.velocity=new Vector3(0,0,Number(w[1]));
-			Steps(w[2]);
-			tractor.velocity=new Vector3(0,0,0);
-			break;
-		case "wait":
-			Steps(w[1]);
-			break;
+			if(Application.levelToLoad=="GamePlay")
+				BuildGamePlay();
 		}
-		if(Application.levelToLoad=="GamePlay")
-			BuildGamePlay();
 	}
 
 public static  void Show(){
@@ -197,6 +196,6 @@ public static  void Show(){
 		Transform particle=hull.DestroyParticl.transform.parent;
 		Console.WriteLine("plough under "+hull.HullMachine.transform.parent.gameObject.name+(body.isKinematic?", frozen":", settling")+(hull.isHullDown?", down":"")
 			+", animation "+(anim.IsPlaying(anim.clip)?anim.clip:"none")+", status bar "+hull.statusBar.transform.localScale.x
-			+", destroy particle under "+(particle==null?"nothing":particle.gameObject.name));
+			+", particle at "+(particle==null?"none":particle.gameObject.name));
 	}
 }
