@@ -143,7 +143,7 @@ public static  void Do(params string[] lines){
 			string[] w=line.Split(' ');
 			switch(w[0]){
 			case "click":
-				MonoBehaviour script=Scripts().First(s=>s.GetType().GetMethod(w[1])!=null);
+				MonoBehaviour script=Scripts().FirstOrDefault(s=>s.GetType().GetMethod(w[1])!=null)??throw new Exception("no "+w[1]+" here");
 				if(Shown(w[1],buttons.GetValueOrDefault(w[1])??script.gameObject))
 					Call(script,w[1]);
 				break;
