@@ -40,6 +40,8 @@ private  float TimeSpendOnTractorizing;
 
 private  float MaxFarmStatus = 100;
 
+private  bool isHullCompleted;
+
 public  Timer TimerController;
 
 public  GameObject DestroyParticl;
@@ -143,6 +145,7 @@ public virtual  void HullAttachBtnClick(){
 			if(HullAttacher.GetComponent<Animation>().IsPlaying("HullUpAnim")||HullAttacher.GetComponent<Animation>().IsPlaying("HullDownAnim"))
 				HullAttacher.GetComponent<Animation>().Stop();
 			HullConnector.SetActive(false);
+			CancelInvoke("DownCutter");
 
 			HullMachine.GetComponent<Rigidbody>().isKinematic = false;
 			HullMachine.GetComponent<Rigidbody>().useGravity = true;
@@ -202,9 +205,9 @@ public virtual  void FixedUpdate()
 				CurrentFarmStatus=(int)TimeSpendOnTractorizing;
 				MaxFarmStatus=gController.SelectedLevelInfo.MinHullTime;
 				TimeSpendOnTractorizing += distance;
-				// Completion fires on every physics step once the total passes MinHullTime, so
-				// HullGameCompleted can be invoked repeatedly until play stops.
-				if (!(TimeSpendOnTractorizing <= gController.SelectedLevelInfo.MinHullTime)){
+				// Completion fires once, on the first physics step the total passes MinHullTime.
+				if (!isHullCompleted && !(TimeSpendOnTractorizing <= gController.SelectedLevelInfo.MinHullTime)){
+					isHullCompleted = true;
 					gController.ObjectiveText.text = "Congratulations . . . Level Upgraded ";
 					Invoke("HullGameCompleted",1f);
 				}

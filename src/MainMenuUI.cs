@@ -51,11 +51,13 @@ public virtual  void InitSounds(){
 			AudioListener.volume = 1;
 			SOn.SetActive(true);
 			SOff.SetActive(false);
+			soundToggle.isOn = true;
 		}
 		else {
 			AudioListener.volume = 0;
 			SOn.SetActive(false);
 			SOff.SetActive(true);
+			soundToggle.isOn = false;
 		}
 	}
 

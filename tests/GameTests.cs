@@ -149,6 +149,7 @@ public void PloughingPastMinHullTimeCompletesTheLevelWithTheSameProgressEachStep
 		Assert.False(game.LevelComplete.activeSelf);
 		Do("drive 5 3");
 		Assert.True(game.LevelComplete.activeSelf);
+		Assert.Empty(Time.invokes);
 		Assert.Equal(1f,Bar());
 		Assert.Equal(1,PlayerPrefs.GetInt("TaskNo"));
 		Assert.Equal(2,PlayerPrefs.GetInt("LevelNo"));
