@@ -69,7 +69,7 @@ public virtual  void Start(){
 			 Debug.Log(gController.SelectedLevelInfo.Field+"Field name");
 			gController.SelectedLevelInfo.Field.SetActive(true);
 			gController.isTruckDriveModeEnabled=true;
-			CurrentFarmStatus = (int)0;
+			CurrentFarmStatus = 0;
 			MaxFarmStatus=gController.SelectedLevelInfo.MinHullTime;
 			// CurrentFarmStatus is zero here, so the bar starts with zero width on X.
 			statusBar.transform.localScale = new UnityEngine.Vector3(CurrentFarmStatus, 1.0f, 1.0f);
@@ -193,8 +193,7 @@ public virtual  void FixedUpdate()
 			float distance = Tractor.GetComponent<Rigidbody>().velocity.magnitude* Time.deltaTime;
 			// The cultivator is looked up by tag every physics step; FixedUpdate throws if no
 			// object has that tag or it lacks Cultivate.
-			GameObject cult = GameObject.FindGameObjectWithTag("Cultivator");
-			Cultivate CultivateScript = cult.GetComponent(typeof(Cultivate)) as Cultivate;
+			Cultivate CultivateScript = GameObject.FindGameObjectWithTag("Cultivator").GetComponent<Cultivate>();
 			if (CultivateScript.isCultivating) {
 
 				if (PlayerPrefs.GetInt ("LevelNo") == 1)

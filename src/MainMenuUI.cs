@@ -81,9 +81,8 @@ public virtual  void InitNameController(){
 
 		
 		else{
-			string name=PlayerPrefs.GetString("UserName");
 			HelloNameText.enabled=true;
-			HelloNameText.text="Hello  "+name;
+			HelloNameText.text="Hello  "+PlayerPrefs.GetString("UserName");
 			NameField.SetActive(false);
 		}
 

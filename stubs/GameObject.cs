@@ -27,11 +27,7 @@ public virtual  T AddComponent<T>() where T:Component,new(){
 	}
 
 public virtual  T GetComponent<T>() where T:Component{
-		return (T)GetComponent(typeof(T));
-	}
-
-public virtual  Component GetComponent(System.Type type){
-		return components.Find(type.IsInstanceOfType);
+		return (T)components.Find(c=>c is T);
 	}
 
 public virtual  bool CompareTag(string value){
