@@ -205,7 +205,7 @@ public virtual  void FixedUpdate()
 				MaxFarmStatus=gController.SelectedLevelInfo.MinHullTime;
 				TimeSpendOnTractorizing += distance;
 				// Completion fires once, on the first physics step the total passes MinHullTime.
-				if (!isHullCompleted && !(TimeSpendOnTractorizing <= gController.SelectedLevelInfo.MinHullTime)){
+				if (!isHullCompleted && TimeSpendOnTractorizing > gController.SelectedLevelInfo.MinHullTime){
 					isHullCompleted = true;
 					gController.ObjectiveText.text = "Congratulations . . . Level Upgraded ";
 					Invoke("HullGameCompleted",1f);
@@ -224,7 +224,7 @@ public virtual  void FarmStatus(){
 		Debug.Log("Farm status method calling");
 		// Once status exceeds the maximum this block is skipped, leaving the bar at its last
 		// scale; the clamp below only applies when status equals the maximum.
-		if ((CurrentFarmStatus < MaxFarmStatus) || (CurrentFarmStatus == MaxFarmStatus)) {
+		if (CurrentFarmStatus <= MaxFarmStatus) {
 			Debug.Log("Farm status method calling inside check");
 			// Both operands reach a float division because MaxFarmStatus is a float; with
 			// MinHullTime 50 and status 25 the bar scale is 0.5.
