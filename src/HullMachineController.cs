@@ -36,7 +36,7 @@ public  Sprite cultivatedImage;
 
 private  int CurrentFarmStatus ;
 
-private  float TimeSpendOnTractorizing;
+private  float PloughedDistance;
 
 private  float MaxFarmStatus = 100;
 
@@ -201,11 +201,11 @@ public virtual  void FixedUpdate()
 
 				// CurrentFarmStatus is taken before this step's distance is added, so the bar lags
 				// the total by one step and truncates to whole units.
-				CurrentFarmStatus=(int)TimeSpendOnTractorizing;
+				CurrentFarmStatus=(int)PloughedDistance;
 				MaxFarmStatus=gController.SelectedLevelInfo.MinHullTime;
-				TimeSpendOnTractorizing += distance;
+				PloughedDistance += distance;
 				// Completion fires once, on the first physics step the total passes MinHullTime.
-				if (!isHullCompleted && TimeSpendOnTractorizing > gController.SelectedLevelInfo.MinHullTime){
+				if (!isHullCompleted && PloughedDistance > gController.SelectedLevelInfo.MinHullTime){
 					isHullCompleted = true;
 					gController.ObjectiveText.text = "Congratulations . . . Level Upgraded ";
 					Invoke("HullGameCompleted",1f);
