@@ -28,7 +28,7 @@ public static  void Main(){
 		}
 	}
 
-static GameObject O(string name,string tag=null,bool active=true){
+static GameObject NewObject(string name,string tag=null,bool active=true){
 		GameObject g=new GameObject(name);
 		g.tag=tag;
 		if(tag!=null)
@@ -39,7 +39,7 @@ static GameObject O(string name,string tag=null,bool active=true){
 
 static void Wire(object script,params string[] fields){
 		foreach(string f in fields)
-			script.GetType().GetField(f).SetValue(script,O(f));
+			script.GetType().GetField(f).SetValue(script,NewObject(f));
 	}
 
 static void Load(){
@@ -68,13 +68,13 @@ static void Begin(){
 
 public static  void BuildMenu(){
 		Load();
-		menu=O("MainMenu").AddComponent<MainMenuUI>();
+		menu=NewObject("MainMenu").AddComponent<MainMenuUI>();
 		Wire(menu,"Setting","SOn","SOff","NameField","EnterNameFullScreen","loading","ContinueBtn");
 		menu.InputText=menu.NameField.AddComponent<Text>();
 		menu.InputTextFullScreen=menu.EnterNameFullScreen.AddComponent<Text>();
-		menu.HelloNameText=O("HelloNameText").AddComponent<Text>();
+		menu.HelloNameText=NewObject("HelloNameText").AddComponent<Text>();
 		menu.soundToggle=menu.Setting.AddComponent<Toggle>();
-		menu.GameSounds=O("Sounds").AddComponent<SoundController>();
+		menu.GameSounds=NewObject("Sounds").AddComponent<SoundController>();
 		menu.GameSounds.ButtonAudioSource=menu.GameSounds.gameObject.AddComponent<AudioSource>();
 		buttons["ContinueClick"]=menu.ContinueBtn;
 		buttons["NameController"]=menu.NameField;
@@ -85,13 +85,13 @@ public static  void BuildMenu(){
 
 public static  void BuildGamePlay(){
 		Load();
-		game=O("GamePlay").AddComponent<GamePlayController>();
-		game.Levels=Enumerable.Range(1,9).Select(i=>new LevelInfo{doesHull=true,Field=O("Field"+i,"Field",false),MinHullTime=10}).ToArray();
-		game.MapPoints=Enumerable.Range(0,15).Select(i=>O("MapPoint"+i,null,false)).ToArray();
-		game.Arrows=Enumerable.Range(0,8).Select(i=>O("Arrow"+i,null,false)).ToArray();
-		game.ObjectiveText=O("ObjectiveText").AddComponent<Text>();
-		game.LevelComplete=O("LevelComplete",null,false);
-		hull=O("Plough").AddComponent<HullMachineController>();
+		game=NewObject("GamePlay").AddComponent<GamePlayController>();
+		game.Levels=Enumerable.Range(1,9).Select(i=>new LevelInfo{doesHull=true,Field=NewObject("Field"+i,"Field",false),MinHullTime=10}).ToArray();
+		game.MapPoints=Enumerable.Range(0,15).Select(i=>NewObject("MapPoint"+i,null,false)).ToArray();
+		game.Arrows=Enumerable.Range(0,8).Select(i=>NewObject("Arrow"+i,null,false)).ToArray();
+		game.ObjectiveText=NewObject("ObjectiveText").AddComponent<Text>();
+		game.LevelComplete=NewObject("LevelComplete",null,false);
+		hull=NewObject("Plough").AddComponent<HullMachineController>();
 		Wire(hull,"Machines","Tractor","HullAttacher","HullConnector","close","open","hullAttachBtn","hullUpDownBtn","statusBarControll","statusBar","DestroyParticl");
 		hull.HullMachine=hull.gameObject;
 		hull.HullMachine.AddComponent<Rigidbody>();
@@ -99,12 +99,12 @@ public static  void BuildGamePlay(){
 		hull.HullAttacher.AddComponent<Animation>();
 		hull.Tractor.AddComponent<Rigidbody>();
 		hull.TrHandler=hull.Tractor.AddComponent<TracterHandler>();
-		hull.TimerController=O("Timer").AddComponent<Timer>();
+		hull.TimerController=NewObject("Timer").AddComponent<Timer>();
 		hull.cultivatedImage=new Sprite();
 		hull.gController=game;
-		O("Hitch","TAttacher");
-		O("Stone","rawMaterial");
-		O("Cultivator","Cultivator").AddComponent<Cultivate>().HullController=hull;
+		NewObject("Hitch","TAttacher");
+		NewObject("Stone","rawMaterial");
+		NewObject("Cultivator","Cultivator").AddComponent<Cultivate>().HullController=hull;
 		buttons["HullAttachBtnClick"]=hull.hullAttachBtn;
 		buttons["HullUpDownClick"]=hull.hullUpDownBtn;
 		Begin();
@@ -140,42 +140,42 @@ static void Steps(string seconds){
 
 public static  void Do(params string[] lines){
 		foreach(string line in lines){
-			string[] w=line.Split(' ');
-			switch(w[0]){
+			string[] words=line.Split(' ');
+			switch(words[0]){
 			case "click":
-				MonoBehaviour script=Scripts().FirstOrDefault(s=>s.GetType().GetMethod(w[1])!=null)??throw new Exception("no "+w[1]+" here");
-				if(Shown(w[1],buttons.GetValueOrDefault(w[1])??script.gameObject))
-					Call(script,w[1]);
+				MonoBehaviour script=Scripts().FirstOrDefault(s=>s.GetType().GetMethod(words[1])!=null)??throw new Exception("no "+words[1]+" here");
+				if(Shown(words[1],buttons.GetValueOrDefault(words[1])??script.gameObject))
+					Call(script,words[1]);
 				break;
 			case "type":
-				Text text=(Text)typeof(MainMenuUI).GetField(w[1]).GetValue(menu);
-				if(Shown(w[1],text.gameObject))
-					text.text=string.Join(" ",w.Skip(2));
+				Text text=(Text)typeof(MainMenuUI).GetField(words[1]).GetValue(menu);
+				if(Shown(words[1],text.gameObject))
+					text.text=string.Join(" ",words.Skip(2));
 				break;
 			case "toggle":
 				if(Shown("the sound toggle",menu.soundToggle.gameObject)){
-					menu.soundToggle.isOn=w[1]=="on";
+					menu.soundToggle.isOn=words[1]=="on";
 					menu.SoundToggleClick();
 				}
 				break;
 			case "touch":
-				GameObject other=GameObject.FindGameObjectWithTag(w[1])??throw new Exception("nothing is tagged "+w[1]);
+				GameObject other=GameObject.FindGameObjectWithTag(words[1])??throw new Exception("nothing is tagged "+words[1]);
 				touching.Add(other);
 				Contact(other,"OnTriggerStay");
 				break;
 			case "leave":
-				other=touching.Find(g=>g.CompareTag(w[1]));
+				other=touching.Find(g=>g.CompareTag(words[1]));
 				touching.Remove(other);
 				Contact(other,"OnTriggerExit");
 				break;
 			case "drive":
 				Rigidbody tractor=hull.Tractor.GetComponent<Rigidbody>();
-				tractor.velocity=new Vector3(0,0,Number(w[1]));
-				Steps(w[2]);
+				tractor.velocity=new Vector3(0,0,Number(words[1]));
+				Steps(words[2]);
 				tractor.velocity=new Vector3(0,0,0);
 				break;
 			case "wait":
-				Steps(w[1]);
+				Steps(words[1]);
 				break;
 			}
 			if(Application.levelToLoad=="GamePlay")
